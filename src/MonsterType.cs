@@ -1,0 +1,8 @@
+namespace FieldGame {
+    internal enum MonsterType {
+        /// <summary>
+        /// Selects the monster image and class.
+        /// </summary>
+        MonsterA, MonsterB, Slug
+    }
+}
