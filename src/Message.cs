@@ -13,7 +13,6 @@ namespace FieldGame
         {
             _text = text;
             _time = time;
-            _time = 30;
         }
 
         public bool CanPulse

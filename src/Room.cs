@@ -343,7 +343,7 @@ namespace FieldGame
                 for (int j = 0; j < Width; j++)
                 {
                     Point loc;
-                    if (_cells[j, i].Type == CellTypes.EmptyCell)
+                    if (_cells[j, i].Type == CellTypes.Empty)
                     {
                         loc = new Point(j * 20, i * 20);
                     }
