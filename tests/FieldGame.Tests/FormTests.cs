@@ -35,11 +35,6 @@ namespace FieldGame.Tests
             return Get<Robot>(game, "robot");
         }
 
-        static string TempFile(string extension)
-        {
-            return Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
-        }
-
         [Fact]
         public void NewGameLoadsLevelOneRunsTheLoopAndDrawsTheMapAndPanels()
         {

@@ -20,6 +20,11 @@ namespace FieldGame.Tests
             return Path.Combine(Application.StartupPath, "Rooms", "Level" + level + ".room");
         }
 
+        public static string TempFile(string extension)
+        {
+            return Path.Combine(Path.GetTempPath(), Guid.NewGuid() + extension);
+        }
+
         /// <summary>
         /// The shipped level loaded and entered by a new robot, as GameForm.LoadLevel does.
         /// </summary>
