@@ -40,7 +40,7 @@ namespace FieldGame
 
         public override int GetHashCode()
         {
- 	         return base.GetHashCode();
+ 	         return _dir.GetHashCode();
         }
 
         public static bool operator == (MoveCombo mC1, MoveCombo mC2)
@@ -89,7 +89,7 @@ namespace FieldGame
 
         public override int GetHashCode()
         {
- 	         return base.GetHashCode();
+ 	         return _dir.GetHashCode();
         }
 
         public static bool operator == (AttackCombo aC1, AttackCombo aC2)

@@ -61,7 +61,7 @@ namespace FieldGame {
     internal class Bomb : FixedWeapon {
         private const int DamageDist = 10;
         private bool _isBursting = false;
-        private Font _font = new Font("Arial", 12, FontStyle.Bold);
+        private static Font _font = new Font("Arial", 12, FontStyle.Bold);
 
         public Bomb(Room room, Point p)
             : base(p, null) {

@@ -275,14 +275,14 @@ namespace FieldGame
             if (robot == null)
                 return;
             // Slots are 32-pixel icons on a 40-pixel pitch starting at 5. The outer loop runs over
-            // rows, using the panel width as its bound, and the inner loop over columns; the
+            // rows, using the panel height as its bound, and the inner loop over columns; the
             // painting stops when the tools run out.
             IEnumerator<ToolTypes> etor = 
                 robot.GetToolCollection();
             etor.Reset();
-            for (int i = 5; i < inventoryPanel.Width - 37; i += 40)
+            for (int i = 5; i < inventoryPanel.Height - 37; i += 40)
             {
-                for (int j = 5; j < inventoryPanel.Height - 37; j += 40)
+                for (int j = 5; j < inventoryPanel.Width - 37; j += 40)
                 {
                     if (!etor.MoveNext()) 
                         return;

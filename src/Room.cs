@@ -105,8 +105,10 @@ namespace FieldGame
             }
             finally
             {
-                br.Close();
-                fs.Close();
+                if (br != null)
+                    br.Close();
+                if (fs != null)
+                    fs.Close();
             }
         }
 

@@ -102,9 +102,14 @@ namespace FieldGame {
         }
 
         void RandomMove() {
+            // One bit per direction tried; with all four blocked the slug stays where it is.
+            int tried = 0;
             do {
+                if (tried == 15)
+                    return;
                 // Relies on the Direction order Up, Down, Left, Right mapping to 0 to 3.
                 int dirNumber = _rand.Next(0, 4);
+                tried |= 1 << dirNumber;
                 Size div = GetVector((Direction)dirNumber);
                 _newLoc = _loc + div;
             } while (!_room.IsCellFree(_newLoc));

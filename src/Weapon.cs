@@ -44,7 +44,7 @@ namespace FieldGame {
         public int Defence {
             get {
                 if (_archer != null)
-                    return _archer.Attack;
+                    return _archer.Defence;
                 else
                     return 1;
             }

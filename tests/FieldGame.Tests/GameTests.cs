@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Threading.Tasks;
 using Xunit;
 using static FieldGame.Tests.Helpers;
 
@@ -195,7 +196,7 @@ namespace FieldGame.Tests
         }
 
         [Fact]
-        public void SlugLeavesAcidAndJumpsInFrontOfTheRobot()
+        public void SlugLeavesAcidJumpsInFrontOfTheRobotAndStaysWhenWalledIn()
         {
             Robot robot = Enter(1);
             Walk(robot, Direction.Down, 18);
@@ -203,6 +204,13 @@ namespace FieldGame.Tests
             robot.Room.PulseMonsters();
             Assert.Equal(new Point(2, 23), slug.Location);
             Assert.IsType<AcidCell>(robot.Room.FindActiveObject(new Point(8, 20)));
+
+            robot = Enter(1);
+            slug = robot.Room.FindMonster(new Point(8, 20));
+            Cell[,] cells = Get<Cell[,]>(robot.Room, "_cells");
+            cells[7, 20] = cells[9, 20] = cells[8, 19] = cells[8, 21] = cells[0, 0];
+            Assert.True(Task.Run(() => robot.Room.PulseMonsters()).Wait(5000));
+            Assert.Equal(new Point(8, 20), slug.Location);
         }
 
         [Fact]
