@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Threading.Tasks;
+using System.Threading;
 using Xunit;
 using static FieldGame.Tests.Helpers;
 
@@ -209,7 +209,9 @@ namespace FieldGame.Tests
             slug = robot.Room.FindMonster(new Point(8, 20));
             Cell[,] cells = Get<Cell[,]>(robot.Room, "_cells");
             cells[7, 20] = cells[9, 20] = cells[8, 19] = cells[8, 21] = cells[0, 0];
-            Assert.True(Task.Run(() => robot.Room.PulseMonsters()).Wait(5000));
+            Thread pulse = new Thread(robot.Room.PulseMonsters) { IsBackground = true };
+            pulse.Start();
+            Assert.True(pulse.Join(5000));
             Assert.Equal(new Point(8, 20), slug.Location);
         }
 
