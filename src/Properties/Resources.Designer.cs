@@ -1,6 +1,6 @@
 namespace FieldGame.Properties {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Images.StronglyTypedResourceBuilder", "2.0.0.0")]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     internal class Resources {
         
         private static global::System.Resources.ResourceManager resourceMan;
