@@ -1,8 +1,8 @@
 namespace FieldGame {
+    /// <summary>
+    /// Game modes; only Pause exists.
+    /// </summary>
     internal enum Modes {
-        /// <summary>
-        /// Game mode flags; only Pause exists.
-        /// </summary>
         Pause
     }
 }

@@ -1,8 +1,8 @@
 namespace FieldGame {
+    /// <summary>
+    /// The axis MonsterB patrols along.
+    /// </summary>
     internal enum MonsterMoveDirection {
-        /// <summary>
-        /// The axis MonsterB patrols along.
-        /// </summary>
         Horizontal, Vertical
     }
 }

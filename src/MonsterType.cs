@@ -1,8 +1,8 @@
 namespace FieldGame {
+    /// <summary>
+    /// Selects the monster image and class.
+    /// </summary>
     internal enum MonsterType {
-        /// <summary>
-        /// Selects the monster image and class.
-        /// </summary>
         MonsterA, MonsterB, Slug
     }
 }

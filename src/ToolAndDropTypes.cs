@@ -3,10 +3,10 @@ namespace FieldGame {
         None, Key, Bow, FireBall, IceBall
     }
     
+    /// <summary>
+    /// Kinds of items a drop cell holds, written as int32.
+    /// </summary>
     internal enum DropTypes {
-        /// <summary>
-        /// Kinds of items a drop cell holds, written as int32.
-        /// </summary>
         Key, FireBall, Health, Diamond, Swords, Shield
     }
 }
