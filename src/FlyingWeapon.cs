@@ -81,8 +81,7 @@ namespace FieldGame {
         /// checked after a successful move.
         /// </summary>
         public override bool Pulse() {
-            bool b = base.Pulse();
-            if (!b)
+            if (!base.Pulse())
                 return false;
             AcidCell ac = _room.FindActiveObject(_loc) as AcidCell;
             if (ac != null) {

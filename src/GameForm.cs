@@ -305,7 +305,7 @@ namespace FieldGame
             Brush brush = ActiveObject.GetHealthBrush(percent);
             Rectangle rect =
                 new Rectangle(0, 0, 
-                    (int)((float)robot.Health * (float)healthPB.Width / robot.MaxHealth),
+                    (int)((float)robot.Health * healthPB.Width / robot.MaxHealth),
                     healthPB.Height);
             e.Graphics.FillRectangle(brush, rect);
         }

@@ -713,9 +713,8 @@ namespace FieldGame
                 // One pulse counts as 1,000,000 ticks, i.e. 0.1 s; e.g. 36,000 pulses show as 1 h
                 // 0 min 0 sec. Whole days are not shown.
                 TimeSpan timeSpan = new TimeSpan((long)_time * 1000000);
-                string result = String.Format("{0} ч {1} мин {2} сек",
+                return String.Format("{0} ч {1} мин {2} сек",
                     timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
-                return result;
             }
         }
     }

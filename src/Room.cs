@@ -425,9 +425,8 @@ namespace FieldGame
             get
             {
                 TimeSpan timeSpan = new TimeSpan((long)_time * 1000000);
-                string result = String.Format("{0} ч {1} мин {2} сек",
+                return String.Format("{0} ч {1} мин {2} сек",
                     timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
-                return result;
             }
         }
     }
