@@ -82,7 +82,6 @@ namespace FieldGame
       _pausedMode = Image.FromFile("pausedmode.png");
       _frozen_cube = Image.FromFile("frozen_cube.png");
       _bomb = Image.FromFile("bomb.png");
-      _bomb_bursting = Image.FromFile("bomb.png");
       _bomb_bursting = Image.FromFile("bomb_bursting.png");
 
       _swords = Image.FromFile("swords.png");

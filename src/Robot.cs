@@ -47,7 +47,6 @@ namespace FieldGame
             _attackSpeed = 2;
             _level = 0;
             _tools = new List<ToolTypes>();
-            _currWeapon = ToolTypes.None;
             _tools.Add(ToolTypes.Bow);
             _combo = new List<Combo>();
             // Off the grid until EnterRoom places it, so Room.Draw matches no cell for it.
