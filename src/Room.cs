@@ -378,8 +378,8 @@ namespace FieldGame
                 b.DrawEdge(gr);
             }
             // The finish marker is drawn last, 10 px up and left; e.g. end (4,6) at (70,110).
-            Point _endLocEdited = new Point(_robotEndLoc.X * 20 - 10, _robotEndLoc.Y * 20 - 10);
-            gr.DrawImage(Images.GetCellImage(CellTypes.RobotEndPoint), _endLocEdited);
+            Point endLoc = new Point(_robotEndLoc.X * 20 - 10, _robotEndLoc.Y * 20 - 10);
+            gr.DrawImage(Images.GetCellImage(CellTypes.RobotEndPoint), endLoc);
         }
         /// <summary>
         /// Пульсация монстров
