@@ -120,7 +120,7 @@ namespace FieldGame
                     // and the robot enters it.
                     timer.Start();
                 }
-                catch (EndOfStreamException ex)
+                catch (EndOfStreamException)
                 {
                     MessageBox.Show(string.Format("Файл уровня {0} поврежден! Загрузка уровня невозможна.",
                         robot.Level + 1), "Field game form", MessageBoxButtons.OK,
@@ -222,7 +222,7 @@ namespace FieldGame
                     LoadLevel();
                     return true;
                 }
-                catch (IOException ex)
+                catch (IOException)
                 {
                     MessageBox.Show("Файл сохраненной игры " + fi.Name +
                         " поврежден! Загрузка уровня невозможна.",
